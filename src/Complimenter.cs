@@ -59,7 +59,7 @@ public static partial class Program
 	{
 		get
 		{
-			return Globals.CompiledValues.PlainWriter;
+			return Globals.CompiledValues.PlainFormat;
 		}
 	}
 
@@ -68,7 +68,7 @@ public static partial class Program
 	{
 		get
 		{
-			return Globals.CompiledValues.LineWriter;
+			return Globals.CompiledValues.LineFormat;
 		}
 	}
 
@@ -77,7 +77,7 @@ public static partial class Program
 	{
 		get
 		{
-			return Globals.CompiledValues.NamedWriter;
+			return Globals.CompiledValues.NamedFormat;
 		}
 	}
 
@@ -110,9 +110,9 @@ namespace Globals
 	{
 		internal static FSharpList<int> NumberList;
 		internal static IEnumerator<int> NumberCursor;
-		internal static PrintfFormat<Unit, TextWriter, Unit, Unit> PlainWriter;
-		internal static PrintfFormat<Unit, TextWriter, Unit, Unit> LineWriter;
-		internal static PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit> NamedWriter;
+		internal static PrintfFormat<Unit, TextWriter, Unit, Unit> PlainFormat;
+		internal static PrintfFormat<Unit, TextWriter, Unit, Unit> LineFormat;
+		internal static PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit> NamedFormat;
 		internal static string Message;
 		internal static int Counter;
 	}

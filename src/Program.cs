@@ -20,9 +20,9 @@ public static partial class Program
 	{
 		Globals.CompiledValues.NumberList = FSharpList<int>.Cons(1, FSharpList<int>.Cons(2, FSharpList<int>.Cons(3, FSharpList<int>.Empty)));
 		Globals.CompiledValues.NumberCursor = ((IEnumerable<int>)Program.Numbers).GetEnumerator();
-		Globals.CompiledValues.PlainWriter = new PrintfFormat<Unit, TextWriter, Unit, Unit>("* ");
-		Globals.CompiledValues.LineWriter = new PrintfFormat<Unit, TextWriter, Unit, Unit>("Here are your compliments:");
-		Globals.CompiledValues.NamedWriter = new PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit>("%s");
+		Globals.CompiledValues.PlainFormat = new PrintfFormat<Unit, TextWriter, Unit, Unit>("* ");
+		Globals.CompiledValues.LineFormat = new PrintfFormat<Unit, TextWriter, Unit, Unit>("Here are your compliments:");
+		Globals.CompiledValues.NamedFormat = new PrintfFormat<FSharpFunc<string, Unit>, TextWriter, Unit, Unit>("%s");
 		Globals.CompiledValues.Message = "You are wonderful.";
 		ExtraTopLevelOperators.PrintFormatLine(Program.WriteLineFormat);
 		while (Program.NumberIterator.MoveNext())
